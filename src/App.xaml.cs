@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Sudoku
+{
+    public partial class App : Application
+    {
+    }
+}
