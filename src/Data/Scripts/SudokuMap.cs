@@ -91,6 +91,10 @@ namespace Sudoku.Data.Scripts
             if (Matrix.Cast<CellControl>().Where(c => c.No == -1).Count() > 0)
                 flag = false;
 
+            // Every cell starts from its own colour, black for a given digit and blue for a typed
+            // one, so a repeat that has been mended or undone loses its red.
+            Matrix.Cast<CellControl>().ToList().ForEach(c => c.MainNumberTextBox.Foreground = c.IsPassive ? Brushes.Black : Brushes.Blue);
+
             // Rows first: lines[i] holds Matrix[j, i] for j = 0..8.
             List<List<CellControl>> lines = new List<List<CellControl>>();
             for (int i = 0; i < 9; i++)
@@ -138,7 +142,7 @@ namespace Sudoku.Data.Scripts
                     flag = false;
                 }
                 else
-                    cs.Where((CellControl cell) => cell.IsPassive).ToList().ForEach(cell => cell.MainNumberTextBox.Foreground = Brushes.Black);
+                    cs.Where((CellControl cell) => cell.IsPassive && cell.MainNumberTextBox.Foreground != Brushes.Red).ToList().ForEach(cell => cell.MainNumberTextBox.Foreground = Brushes.Black);
             }
 
             for (int j = 0; j < 3; j++)
@@ -160,7 +164,7 @@ namespace Sudoku.Data.Scripts
                         flag = false;
                     }
                     else
-                        cs.Where((CellControl cell) => cell.IsPassive).ToList().ForEach(cell => cell.MainNumberTextBox.Foreground = Brushes.Black);
+                        cs.Where((CellControl cell) => cell.IsPassive && cell.MainNumberTextBox.Foreground != Brushes.Red).ToList().ForEach(cell => cell.MainNumberTextBox.Foreground = Brushes.Black);
                 }
             }
 
