@@ -1,22 +1,17 @@
-#pragma warning disable CS1591
-
 namespace Sudoku.Data.Controls
 {
     using Scripts;
     using Pages;
     using System;
-    using System.CodeDom.Compiler;
-    using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Markup;
     using System.Windows.Media;
     
     /// <summary>
     /// CellControl
     /// </summary>
-    public partial class CellControl : UserControl, IComponentConnector
+    public partial class CellControl : UserControl
     {
         public SudokuMap MP;
 
