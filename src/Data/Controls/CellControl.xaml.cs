@@ -44,7 +44,7 @@ namespace Sudoku.Data.Controls
             else
             {
                 this.MainNumberTextBox.Foreground = Brushes.Blue;
-                this.MainNumberTextBox.Text = '-'.ToString();
+                this.MainNumberTextBox.Text = "-";
             }            
         }
 
